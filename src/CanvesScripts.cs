@@ -31,6 +31,7 @@ public class CanvesScripts : MonoBehaviour {
 	public void menu()
 	{
 		SceneManager.LoadScene (0);
+		Time.timeScale = 1f;
 
         AdsManager.Instance.DestroyNativeSmallTopCentre();
 

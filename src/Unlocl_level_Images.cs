@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Unlocl_level_Images : MonoBehaviour {
 
-    int var;
+    int unlocked_levels;
     public GameObject levels;
 
     // Use this for initialization
     void Start () {
-        var = PlayerPrefs.GetInt("levels");
+        unlocked_levels = PlayerPrefs.GetInt("levels");
         LevelImages();
     }
 	
@@ -19,7 +19,7 @@ public class Unlocl_level_Images : MonoBehaviour {
     {
         // Starts at 2 because level 1 is never locked; level i's lock image is child i+8 of
         // levels, e.g. level 2 uses child 10.
-        for (int i = 2; i <= var; i++)
+        for (int i = 2; i <= unlocked_levels; i++)
             levels.transform.GetChild(i+8).gameObject.SetActive(false);
     }
 }

@@ -19,10 +19,10 @@ public class MAn : MonoBehaviour {
 		if (other.gameObject.CompareTag ("Player")) 
 		{
 			ani.Play ();
-			StartCoroutine (wait2 ());
+			StartCoroutine (complete_level ());
 		}
 	}
-	IEnumerator wait2()
+	IEnumerator complete_level()
 	{
 		yield return new WaitForSeconds (.5f);
 		man.SetActive (false);

@@ -56,10 +56,10 @@ public class Passengerscript : MonoBehaviour
 
 			// Zeroes the bus's horizontal velocity each frame a passenger walks, holding the van
 			// while boarding; vertical speed is kept.
-			Vector3 temp = bus.GetComponent<Rigidbody>().velocity;
-			temp.z = 0f;
-			temp.x = 0f;
-			bus.GetComponent<Rigidbody>().velocity = temp;
+			Vector3 velocity = bus.GetComponent<Rigidbody>().velocity;
+			velocity.z = 0f;
+			velocity.x = 0f;
+			bus.GetComponent<Rigidbody>().velocity = velocity;
 
 		} else if (Vector3.Distance (transform.position, busDoor [moveToward].position) <= 2 && inBus == false) {
 
